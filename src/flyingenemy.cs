@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class flyingenemy : enemy {
+	public flyingenemy() {
+	}
+}
