@@ -56,9 +56,11 @@ public static class commonclass {
 			if (e != null && e.x > x) e.die();
 		}
 	}
+	// the person furthest right before the newest one, which is placing itself
 	public static enemy lastperson() {
 		enemy last = null;
-		foreach (enemy e in g.en) {
+		for (int i = 0; i < g.en.Count - 1; i++) {
+			enemy e = g.en[i];
 			if (e != null && (last == null || e.x > last.x)) last = e;
 		}
 		return last;

@@ -15,6 +15,8 @@ public abstract class host : IDisposable {
 		Engine.Reset();
 		typeof(g).TypeInitializer.Invoke(null, null);
 		fox.resetrandom();
+		fox.clearprefabs();
+		AdMob.isReady = false;
 		Console.SetOut(log);
 		boot.registerassets();
 	}

@@ -20,14 +20,14 @@ public static class Engine
 	static HashSet<(Collider2D, Collider2D)> touching = new();
 	static readonly Dictionary<(Type, string), MethodInfo> methods = new();
 	static readonly Dictionary<Type, FieldInfo[]> fields = new();
+	const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
 	public static void Frames(int n) { for (int i = 0; i < n; i++) Frame(); }
 	public static void Frame()
 	{
 		Time.unscaledDeltaTime = 1f / 60;
-		Time.deltaTime = Time.unscaledDeltaTime * Time.timeScale;
-		time += Time.deltaTime;
-		utime += 1.0 / 60;
+		time += Time.deltaTime = Time.unscaledDeltaTime * Time.timeScale;
+		utime += Time.unscaledDeltaTime;
 		Time.frameCount++;
 		Input.Tick();
 		for (bool more = true; more;)
@@ -42,9 +42,9 @@ public static class Engine
 		foreach (var m in Behaviours()) if (m.runs) Send(m, "OnGUI");
 		while (doomed.Count > 0)
 		{
-			var l = doomed.ToArray();
-			doomed.Clear();
-			foreach (var o in l) Kill(o, true);
+			var o = doomed[0];
+			doomed.RemoveAt(0);
+			Kill(o);
 		}
 		Triggers();
 	}
@@ -57,14 +57,13 @@ public static class Engine
 		making = null;
 		PlayerPrefs.DeleteAll();
 		Input.Clear();
-		time = utime = 0;
-		Time.timeScale = 1;
-		Time.frameCount = 0;
-		Time.deltaTime = Time.unscaledDeltaTime = 1f / 60;
 		SceneManager.Clear();
-		AudioListener.volume = 1;
+		time = utime = Time.frameCount = 0;
+		Time.timeScale = AudioListener.volume = 1;
+		Time.deltaTime = Time.unscaledDeltaTime = 1f / 60;
 		Application.installerName = "com.android.vending";
 		Application.internetReachability = NetworkReachability.NotReachable;
+		if (Directory.Exists(Application.data)) Directory.Delete(Application.data, true);
 	}
 
 	public static void Broadcast(string message, object arg = null)
@@ -80,8 +79,7 @@ public static class Engine
 		if (!methods.TryGetValue((t, name), out var mi))
 		{
 			for (var k = t; k != null && k != typeof(MonoBehaviour) && mi == null; k = k.BaseType)
-				mi = k.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-					.FirstOrDefault(x => x.Name == name && x.GetParameters().Length <= 1 && !x.IsGenericMethodDefinition);
+				mi = k.GetMethods(All).FirstOrDefault(x => x.Name == name && x.GetParameters().Length <= 1 && !x.IsGenericMethodDefinition);
 			methods[(t, name)] = mi;
 		}
 		if (mi == null) return false;
@@ -118,45 +116,37 @@ public static class Engine
 		foreach (var t in g.transform.m_Children) Collect(t.m_GameObject, l);
 	}
 
-	internal static void Kill(Object o, bool messages)
+	internal static void Kill(Object o)
 	{
-		if (o.m_Dead || o.m_Dying) return;
+		if (o.m_Dead || o.m_Dying || o is Transform) return;
+		o.m_Dying = true;
 		if (o is GameObject g)
 		{
 			var all = new List<GameObject>();
 			Collect(g, all);
-			foreach (var x in all) x.m_Dying = true;
-			if (messages)
-			{
-				foreach (var x in all)
-					if (x.live) { x.live = false; foreach (var m in x.comps.OfType<MonoBehaviour>().ToArray()) m.Sleep(); }
-				foreach (var x in all)
-					foreach (var m in x.comps.OfType<MonoBehaviour>().ToArray()) if (m.m_Awoken && !m.m_Dead) Send(m, "OnDestroy");
-			}
+			var ms = all.SelectMany(x => { x.m_Dying = true; x.live = false; return x.comps.OfType<MonoBehaviour>(); }).ToArray();
+			foreach (var m in ms) m.Sleep();
+			foreach (var m in ms) if (m.m_Awoken && !m.m_Dead) Send(m, "OnDestroy");
 			g.transform.Attach(null);
-			foreach (var x in all) { x.m_Dead = true; x.live = false; foreach (var c in x.comps) c.m_Dead = true; }
+			foreach (var x in all) { x.m_Dead = true; foreach (var c in x.comps) c.m_Dead = true; }
 			objects.RemoveAll(x => x.m_Dead);
 		}
 		else if (o is Component c)
 		{
-			if (c is Transform) return;
-			c.m_Dying = true;
 			if (c is MonoBehaviour m)
 			{
-				if (messages && c.m_GameObject.live) m.Sleep();
-				m.StopAllCoroutines();
-				if (messages && m.m_Awoken) Send(m, "OnDestroy");
+				m.Sleep();
+				if (m.m_Awoken) Send(m, "OnDestroy");
 			}
 			c.m_GameObject.comps.Remove(c);
-			c.m_Dead = true;
 		}
-		else o.m_Dead = true;
+		o.m_Dead = true;
 	}
 
-	internal static void LoadScene(string name)
+	internal static void LoadScene()
 	{
 		foreach (var g in objects.ToArray())
-			if (!g.m_Dead && g.transform.m_Parent == null && g.inScene && !g.m_Keep) Kill(g, true);
+			if (!g.m_Dead && g.transform.m_Parent == null && g.inScene && !g.m_Keep) Kill(g);
 	}
 
 	internal static Object Clone(Object o, Transform parent)
@@ -191,11 +181,7 @@ public static class Engine
 		foreach (var c in s.comps.ToArray())
 		{
 			if (c is Transform || c.m_Dead) continue;
-			making = n;
-			Component k;
-			try { k = (Component)Activator.CreateInstance(c.GetType(), true); }
-			finally { making = null; }
-			k.m_GameObject = n;
+			var k = Make(c.GetType(), n);
 			if (c is Behaviour b) ((Behaviour)k).m_Enabled = b.m_Enabled;
 			n.comps.Add(k);
 			map[c] = k;
@@ -205,13 +191,20 @@ public static class Engine
 		return n;
 	}
 
+	internal static Component Make(Type t, GameObject g)
+	{
+		var keep = making;
+		making = g;
+		try { var c = (Component)Activator.CreateInstance(t, true); c.m_GameObject = g; return c; }
+		finally { making = keep; }
+	}
+
 	static FieldInfo[] Fields(Type t)
 	{
 		if (fields.TryGetValue(t, out var r)) return r;
 		var l = new List<FieldInfo>();
 		for (var k = t; k != null && k != typeof(object) && k != typeof(MonoBehaviour) && k != typeof(Behaviour) && k != typeof(Component); k = k.BaseType)
-			l.AddRange(k.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-				.Where(f => !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute)) && (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && Serializable(f.FieldType, 0)));
+			l.AddRange(k.GetFields(All).Where(f => !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute)) && (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && Serializable(f.FieldType, 0)));
 		return fields[t] = l.ToArray();
 	}
 

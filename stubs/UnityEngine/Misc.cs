@@ -29,16 +29,14 @@ public static class Screen
 	public static ScreenOrientation orientation { get; set; } = ScreenOrientation.Portrait;
 }
 
-public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, WebGLPlayer = 17 }
+public enum RuntimePlatform { OSXEditor, WindowsEditor, IPhonePlayer, Android, WebGLPlayer }
 public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
 public static class Application
 {
 	public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
-	public static string persistentDataPath
-	{
-		get { var p = Path.Combine(Path.GetTempPath(), "game-persistent"); Directory.CreateDirectory(p); return p; }
-	}
+	internal static readonly string data = Path.Combine(Path.GetTempPath(), "game-data-" + Environment.ProcessId);
+	public static string persistentDataPath => Directory.CreateDirectory(data).FullName;
 	public static NetworkReachability internetReachability { get; set; } = NetworkReachability.NotReachable;
 	public static string installerName { get; set; } = "com.android.vending";
 	public static int targetFrameRate { get; set; } = -1;
@@ -169,15 +167,15 @@ public class TextMesh : Component
 
 public class GUIStyleState
 {
-	public Color textColor { get; set; } = Color.black;
+	public Color textColor = Color.black;
 }
 
 public class GUIStyle
 {
-	public TextAnchor alignment { get; set; }
-	public int fontSize { get; set; }
-	public FontStyle fontStyle { get; set; }
-	public GUIStyleState normal { get; set; } = new GUIStyleState();
+	public TextAnchor alignment;
+	public int fontSize;
+	public FontStyle fontStyle;
+	public GUIStyleState normal = new();
 }
 
 public class GUI
@@ -203,9 +201,9 @@ public class BoxCollider2D : Collider2D { }
 
 public struct RaycastHit2D
 {
-	public Collider2D collider { get; set; }
-	public Vector2 point { get; set; }
-	public float distance { get; set; }
+	public Collider2D collider;
+	public Vector2 point;
+	public float distance;
 	public static implicit operator bool(RaycastHit2D h) => h.collider != null;
 }
 

@@ -54,25 +54,12 @@ public sealed class GameObject : Object
 	public bool activeSelf => self;
 	public bool activeInHierarchy => self && (transform.m_Parent == null || transform.m_Parent.gameObject.activeInHierarchy);
 	public bool active { get => activeInHierarchy; set => SetActive(value); }
-	internal bool inScene
-	{
-		get
-		{
-			if (m_Dead || m_Dying) return false;
-			for (var t = transform; t != null; t = t.m_Parent) if (t.m_GameObject.m_Asset) return false;
-			return true;
-		}
-	}
-	public void SetActive(bool v)
-	{
-		if (self == v) return;
-		self = v;
-		Engine.Sync(this);
-	}
+	internal bool inScene => !m_Dead && !m_Dying && !m_Asset && (transform.m_Parent == null || transform.m_Parent.gameObject.inScene);
+	public void SetActive(bool v) { if (self != v) { self = v; Engine.Sync(this); } }
 	public static GameObject Find(string path)
 	{
 		var parts = path.Trim('/').Split('/');
-		foreach (var g in Engine.objects.ToArray())
+		foreach (var g in Engine.objects)
 		{
 			if (!g.live || g.name != parts[^1]) continue;
 			var t = g.transform;
@@ -87,12 +74,7 @@ public sealed class GameObject : Object
 	{
 		foreach (RequireComponent r in t.GetCustomAttributes(typeof(RequireComponent), true))
 			foreach (var rt in r.types) if (rt != null && GetComponent(rt) == null) AddComponent(rt);
-		var keep = Engine.making;
-		Engine.making = this;
-		Component c;
-		try { c = (Component)Activator.CreateInstance(t, true); }
-		finally { Engine.making = keep; }
-		c.m_GameObject = this;
+		var c = Engine.Make(t, this);
 		comps.Add(c);
 		if (live && c is MonoBehaviour m) m.Wake();
 		return c;
@@ -213,15 +195,8 @@ public class Transform : Component, IEnumerable
 	}
 	public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
 	public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
-	public Vector3 lossyScale
-	{
-		get
-		{
-			var s = localScale;
-			if (m_Parent != null) { var p = m_Parent.lossyScale; s = new Vector3(s.x * p.x, s.y * p.y, s.z * p.z); }
-			return s;
-		}
-	}
+	public Vector3 lossyScale => m_Parent == null ? localScale : Mul(m_Parent.lossyScale, localScale, false);
+	static Vector3 Mul(Vector3 a, Vector3 b, bool div) => div ? new(b.x == 0 ? a.x : a.x / b.x, b.y == 0 ? a.y : a.y / b.y, b.z == 0 ? a.z : a.z / b.z) : new(a.x * b.x, a.y * b.y, a.z * b.z);
 	public Transform parent { get => m_Parent; set => SetParent(value); }
 	public Transform root => m_Parent == null ? this : m_Parent.root;
 	public int childCount => m_Children.Count;
@@ -239,8 +214,7 @@ public class Transform : Component, IEnumerable
 		{
 			position = wp;
 			rotation = wr;
-			var ps = p == null ? Vector3.one : p.lossyScale;
-			localScale = new Vector3(ps.x == 0 ? ws.x : ws.x / ps.x, ps.y == 0 ? ws.y : ws.y / ps.y, ps.z == 0 ? ws.z : ws.z / ps.z);
+			localScale = Mul(ws, p == null ? Vector3.one : p.lossyScale, true);
 		}
 		Engine.Sync(m_GameObject);
 	}

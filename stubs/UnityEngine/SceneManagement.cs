@@ -17,7 +17,7 @@ public static class SceneManager
 	public static Scene GetActiveScene() => new Scene { name = active };
 	public static void LoadScene(string sceneName)
 	{
-		Engine.LoadScene(sceneName);
+		Engine.LoadScene();
 		active = sceneName;
 		sceneLoaded?.Invoke(GetActiveScene(), LoadSceneMode.Single);
 	}

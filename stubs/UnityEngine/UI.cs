@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine: UnityEngine.UI and UnityEngine.Events
-using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
 
