@@ -56,7 +56,7 @@ public class DisplayWebView : MonoBehaviour
         // The top inset is 20% of screen height, e.g. 1920 px gives 384 px kept clear above the
         // page.
         int topBuffer = (int)(UniWebViewHelper.screenHeight * 0.20);
-        _webView.insets = new UniWebViewEdgeInsets(5, 5, topBuffer, 5);
+        _webView.insets = new UniWebViewEdgeInsets(topBuffer, 5, 5, 5);
         
         _webView.url = PolicyUrl;
 
@@ -144,9 +144,9 @@ public class DisplayWebView : MonoBehaviour
         int topBuffer = (int)(UniWebViewHelper.screenHeight * 0.20);
 
         if (orientation == UniWebViewOrientation.Portrait)
-            return new UniWebViewEdgeInsets(5, 5, topBuffer, 5);
+            return new UniWebViewEdgeInsets(topBuffer, 5, 5, 5);
         else
-            return new UniWebViewEdgeInsets(5, 5, topBuffer, 5);
+            return new UniWebViewEdgeInsets(topBuffer, 5, 5, 5);
     }
 
     /// <summary>

@@ -1,6 +1,7 @@
 // Stand-in for 2D Toolkit sprites: collections of named definitions (a name and a size) and the sprites that show them.
 using UnityEngine;
 
+[System.Serializable]
 public class tk2dSpriteDefinition
 {
 	public string name;

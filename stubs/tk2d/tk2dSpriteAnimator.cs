@@ -1,6 +1,7 @@
 // Stand-in for 2D Toolkit sprite animation: clips of sprite names played in scaled time.
 using UnityEngine;
 
+[System.Serializable]
 public class tk2dSpriteAnimationClip
 {
 	public string name;
