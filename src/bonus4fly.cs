@@ -163,7 +163,7 @@ public class  bonus4fly:foxmovieclip
 			for (int i=0;i<targets.Count;i++)
 			{
 				// Bonus items and en36 or en37 are marked before any other enemy.
-				if (targets[i].name.Contains("bonus") || targets[i].name=="en36" || targets[i].name=="en37")
+				if (targets[i].name.Contains("bonus") || targets[i].nama=="en36" || targets[i].nama=="en37")
 				{
 					g.targeted=targets[i];
 					break;

@@ -1,7 +1,11 @@
 // The engine's part for the tests: a clean world, placeholder assets, objects that a scene or a
 // prefab would hold, and the log.
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -10,10 +14,19 @@ using Xunit;
 public abstract class host : IDisposable {
 	protected StringWriter log = new StringWriter();
 	readonly TextWriter console = Console.Out;
+	// g as it was before the first test, put back before each one
+	static readonly Dictionary<FieldInfo, object> first = typeof(g).GetFields().ToDictionary(f => f, f => copy(f.GetValue(null)));
+
+	static object copy(object v) {
+		if (v is Array) return ((Array)v).Clone();
+		if (v is IDictionary) return Activator.CreateInstance(v.GetType());
+		return v is IList ? Activator.CreateInstance(v.GetType(), v) : v;
+	}
 
 	protected host() {
 		Engine.Reset();
-		typeof(g).TypeInitializer.Invoke(null, null);
+		foreach (KeyValuePair<FieldInfo, object> f in first) f.Key.SetValue(null, copy(f.Value));
+		commonclass.highscore = 0;
 		fox.resetrandom();
 		fox.clearprefabs();
 		AdMob.isReady = false;

@@ -30,6 +30,7 @@ public static class Engine
 		utime += Time.unscaledDeltaTime;
 		Time.frameCount++;
 		Input.Tick();
+		Sweep(); // what the host destroyed between frames goes at the end of the frame it acted in
 		for (bool more = true; more;)
 		{
 			more = false;
@@ -40,13 +41,18 @@ public static class Engine
 		foreach (var c in routines.ToArray()) c.Tick();
 		routines.RemoveAll(c => c.done);
 		foreach (var m in Behaviours()) if (m.runs) Send(m, "OnGUI");
+		Sweep();
+		Triggers();
+	}
+
+	static void Sweep()
+	{
 		while (doomed.Count > 0)
 		{
 			var o = doomed[0];
 			doomed.RemoveAt(0);
 			Kill(o);
 		}
-		Triggers();
 	}
 
 	public static void Reset()

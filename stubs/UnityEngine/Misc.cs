@@ -156,6 +156,7 @@ public class TrailRenderer : Renderer
 public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
 
+[RequireComponent(typeof(Renderer))]
 public class TextMesh : Component
 {
 	public string text = "";

@@ -1,0 +1,79 @@
+using DG.Tweening;
+using UnityEngine;
+using Xunit;
+
+public class pausetest : host {
+	// J19: pause only after the first jump and once; only its buttons stay on; quit and help pop; resume frees the game after 60 frames, a suspend meanwhile pauses anew.
+	[Fact]
+	public void pausefreezesandresumes() {
+		add<player>("player");
+		g.stats = obj("stats").transform;
+		tk2dUIItem jump = add<tk2dUIItem>("jump");
+		GameObject pb = obj("pausebutton");
+		pb.AddComponent<pausebutton>();
+		prefab("popquit");
+		prefab("instructions");
+		GameObject ps = prefab("pausescreen");
+		obj("titlepause", ps);
+		tk2dUIItem[] b = new tk2dUIItem[4];
+		for (int i = 0; i < 4; i++) b[i] = add<tk2dUIItem>(new[] { "buttonsound", "buttonresume", "buttonquit", "buttonhelp" }[i], ps);
+		pausescreen s = ps.AddComponent<pausescreen>();
+		(s.buttonsound, s.buttonresume, s.buttonquit, s.buttonhelp, s.bg) = (b[0], b[1], b[2], b[3], add<DOTweenAnimation>("bg", ps));
+		pb.SendMessage("OnMouseDown");
+		Assert.Equal(0, g.stats.childCount);
+		g.jumpcount = 1;
+		pb.SendMessage("OnMouseDown");
+		Engine.Frame();
+		pb.SendMessage("OnMouseDown");
+		Engine.Frame();
+		Transform t = g.stats.GetChild(0);
+		Assert.Equal(1, g.stats.childCount);
+		Assert.Equal(1, g.paused);
+		Assert.False(jump.enabled);
+		tk2dUIItem quit = t.Find("buttonquit").GetComponent<tk2dUIItem>();
+		quit.Click();
+		t.Find("buttonhelp").GetComponent<tk2dUIItem>().Click();
+		Assert.NotNull(GameObject.Find("popquit(Clone)"));
+		Assert.NotNull(GameObject.Find("instructions(Clone)"));
+		t.Find("buttonresume").GetComponent<tk2dUIItem>().Click();
+		Assert.False(quit.enabled);
+		Engine.Frames(59);
+		Assert.False(quit);
+		Assert.Equal(1, g.paused);
+		Engine.Broadcast("OnApplicationPause", true);
+		Engine.Frame();
+		Assert.Equal(0, g.paused);
+		Assert.True(jump.enabled);
+		Engine.Frame();
+		Assert.Equal(1, g.paused);
+		Assert.NotEqual(t, g.stats.GetChild(0));
+		Assert.Equal(1, g.stats.childCount);
+	}
+
+	// J20: a watched ad respawns the dying player after 0.5 s, other buttons off meanwhile; with no ad the game ends and the run's coins are banked.
+	[Fact]
+	public void adrespawnsorends() {
+		player p = add<player>("player");
+		tk2dUIItem b = add<tk2dUIItem>("home");
+		p.state = 80;
+		g.got = 7;
+		g.coins = 100;
+		AdMob.isReady = true;
+		add<adreward>("adreward").bg = obj("bg");
+		Engine.Frame();
+		Assert.False(b.enabled);
+		Assert.Null(GameObject.Find("bg"));
+		Engine.Frames(25);
+		Assert.Equal(80, p.state);
+		Engine.Frames(10);
+		Assert.Equal(1, p.state);
+		Assert.True(b.enabled);
+		Assert.Null(GameObject.Find("adreward"));
+		AdMob.isReady = false;
+		add<adreward>("adreward");
+		Engine.Frame();
+		Assert.Equal(99, p.state);
+		Assert.Equal(1, g.endgame);
+		Assert.Equal(107, PlayerPrefs.GetInt("coins"));
+	}
+}

@@ -1,0 +1,125 @@
+using System.IO;
+using Common;
+using TMPro;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class titletest : host {
+	class ear : MonoBehaviour, IAudioEnabled, IAudioDisabled {
+		public string heard = "";
+		public void HandleAudioEnabledDelegate() { heard += "on "; }
+		public void HandleAudioDisabledDelegate() { heard += "off "; }
+	}
+
+	UIstart title() {
+		foreach (string n in new[] { "titletext1", "titletext2", "buttonstart", "buttonsound", "buttonleaderboard", "buttonmore", "buttonshop" }) add<tk2dUIItem>(n);
+		return add<UIstart>("title");
+	}
+
+	// J2: play turns the buttons off, sends the title away one by one, and begin() starts the run.
+	[Fact]
+	public void playstartstherun() {
+		UIstart u = title();
+		add<gamecontrol>("start");
+		player p = add<player>("player");
+		g.paused = 1;
+		u.play();
+		Assert.False(fox.find("buttonshop").GetComponent<tk2dUIItem>().enabled);
+		Engine.Frames(30);
+		Assert.Null(fox.find("titletext1"));
+		Assert.NotNull(fox.find("buttonshop"));
+		Engine.Frames(30);
+		Assert.Null(fox.find("buttonshop"));
+		Assert.Equal(1, p.state);
+		Assert.True(p.x > 0);
+	}
+
+	// J3: shop sends the title away and shows the shop and stats popups.
+	[Fact]
+	public void shopshowsitspopups() {
+		UIstart u = title();
+		u.popshop = obj("popshop");
+		u.popstats = obj("popstats");
+		u.popshop.SetActive(false);
+		u.popstats.SetActive(false);
+		u.shop();
+		Engine.Frames(60);
+		Assert.True(u.popshop.activeSelf && u.popstats.activeSelf);
+		Assert.Null(fox.find("buttonsound"));
+	}
+
+	// J4: the title, settings and pause sound buttons flip g.mute, the picture, the volume, the file
+	// and the audio events; a settings tap during its drop is ignored.
+	[Fact]
+	public void soundbuttonsflipthemute() {
+		g.allatlas["a"] = boot.atlas("a", "button_sound_on", "button_sound_off");
+		g.foxpic["button_sound_on"] = g.foxpic["button_sound_off"] = "a";
+		ear e = add<ear>("ear");
+		GameObject m = obj("popsettings");
+		m.SetActive(false);
+		UIsettings s = m.AddComponent<UIsettings>();
+		s.buttonsound = add<tk2dUIItem>("buttonsound", m);
+		tk2dSprite pic = s.buttonsound.gameObject.AddComponent<tk2dSprite>();
+		m.SetActive(true);
+		s.buttonsound.Click();
+		Assert.False(g.mute);
+		Engine.Frames(61);
+		s.buttonsound.Click();
+		string file = Application.persistentDataPath + "/PlayerPreferenceController.dat";
+		Assert.True(g.mute);
+		Assert.Equal("button_sound_off", pic.spritename);
+		Assert.Equal(0, AudioListener.volume);
+		Assert.Equal("{\"isAudioEnabled\":false}", File.ReadAllText(file));
+		add<UIstart>("title").sound();
+		Assert.Equal("button_sound_on", pic.spritename);
+		Assert.Equal(1, AudioListener.volume);
+		Assert.Equal("{\"isAudioEnabled\":true}", File.ReadAllText(file));
+		GameObject ps = obj("pause");
+		ps.SetActive(false);
+		ps.AddComponent<pausescreen>().sound();
+		Assert.True(g.mute);
+		Assert.Equal("button_sound_off", pic.spritename);
+		Assert.Equal("off on off ", e.heard);
+	}
+
+	// J5: home on the title, home and play again in the shop turn the buttons off and load their scene.
+	[Fact]
+	public void homereloadsthescene() {
+		tk2dUIItem b = add<tk2dUIItem>("buttonshop");
+		string seen = "";
+		SceneManager.sceneLoaded += (s, m) => seen += s.name + b.enabled + " ";
+		g.skipTitle = true;
+		add<UIstart>("title").home();
+		Assert.False(g.skipTitle);
+		b = add<tk2dUIItem>("buttonshop");
+		add<UIshop>("shop").home();
+		b = add<tk2dUIItem>("buttonshop");
+		add<UIshop>("shop").playagain();
+		Assert.Equal("startFalse titlescreenFalse startFalse ", seen);
+	}
+
+	// J6: the title cheat sets 8500 coins; five shop taps give 250000 (and flag the tabs) only with cheats on.
+	[Fact]
+	public void cheatsgivecoins() {
+		UIshop s = add<UIshop>("shop");
+		foreach (string n in new[] { "buttonbonus", "buttoncharacter", "buttonscenery" }) obj("exclamation", obj(n));
+		foreach (string n in new[] { "itembox (0)", "itembox (1)", "Content" }) obj(n);
+		add<TextMeshPro>("itemname");
+		add<TextMeshPro>("itemdescription");
+		s.scrollarea = add<tk2dUIScrollableArea>("scroll");
+		s.coindisplay = add<shopcoins>("coins");
+		s.hilite = obj("hilite");
+		Engine.Frame();
+		Assert.Null(fox.find("buttonscenery/exclamation"));
+		add<UIstart>("title").cheat();
+		Assert.Equal(8500, g.coins);
+		for (int i = 0; i < 5; i++) s.cheat();
+		g.usecheats = true;
+		for (int i = 0; i < 4; i++) s.cheat();
+		Assert.Equal(8500, g.coins);
+		s.cheat();
+		Assert.Equal(258500, g.coins);
+		Assert.NotNull(fox.find("buttonscenery/exclamation"));
+	}
+}
