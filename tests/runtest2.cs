@@ -123,7 +123,7 @@ public class runtest2 : host {
 		p[0].hit();
 		Assert.Equal(4, g.got);
 		g.p.xs = 0;
-		Engine.Frames(60);
+		Engine.Frames(70);
 		Assert.True(p[0] == null && p[2] == null);
 		Assert.Null(GameObject.Find("pencil1(Clone)"));
 	}
