@@ -49,6 +49,12 @@ public abstract class host : IDisposable {
 		return obj(name, parent).AddComponent<T>();
 	}
 
+	// Pictures as main registers them at boot: an atlas of these names, found through g.foxpic.
+	protected static void pics(params string[] names) {
+		g.allatlas["pics"] = boot.atlas("pics", names);
+		foreach (string n in names) g.foxpic[n] = "pics";
+	}
+
 	// A prefab that fox.make can instantiate.
 	protected static GameObject prefab(string name) {
 		return Resources.Add("prefabs/" + name, new GameObject(name));

@@ -5,11 +5,6 @@ using UnityEngine;
 using Xunit;
 
 public class scenerytest : host {
-	static void pics(params string[] n) {
-		g.allatlas["atlas3"] = boot.atlas("atlas3", n);
-		foreach (string s in n) g.foxpic[s] = "atlas3";
-	}
-
 	// J31: a strip makes its right neighbour once, with the next picture; shows or drops its item; dies off-screen.
 	[Fact]
 	public void stripschaincycleanddieoffscreen() {

@@ -11,10 +11,7 @@ public class shoptest : host {
 	GameObject[] tabs;
 
 	void build() {
-		foreach (tk2dSpriteCollectionData a in Resources.LoadAll("atlas", typeof(tk2dSpriteCollectionData))) {
-			g.allatlas[a.name] = a;
-			foreach (tk2dSpriteDefinition d in a.spriteDefinitions) g.foxpic.TryAdd(d.name, a.name);
-		}
+		pics(g.itempic.Concat(new[] { "buttongreen", "buttongrey", "button_equipt", "button_equipt2" }).ToArray());
 		shop = add<UIshop>("UIshop");
 		shop.hilite = obj("hilite");
 		shop.coindisplay = add<shopcoins>("coins");

@@ -53,8 +53,7 @@ public class titletest : host {
 	// and the audio events; a settings tap during its drop is ignored.
 	[Fact]
 	public void soundbuttonsflipthemute() {
-		g.allatlas["a"] = boot.atlas("a", "button_sound_on", "button_sound_off");
-		g.foxpic["button_sound_on"] = g.foxpic["button_sound_off"] = "a";
+		pics("button_sound_on", "button_sound_off");
 		ear e = add<ear>("ear");
 		GameObject m = obj("popsettings");
 		m.SetActive(false);
