@@ -1,10 +1,8 @@
 namespace Fox {
 	// Screen grid set-up: readies the camera extents the game lays itself out on.
 	public static class foxgrid {
-		public static bool ready;
 		public static void getready() {
 			fox.cekscreenextents();
-			ready = true;
 		}
 	}
 }

@@ -117,6 +117,7 @@ public class scenerytest : host {
 		Engine.Frame();
 		Assert.Equal(-90, p.r, 0);
 		Assert.NotNull(GameObject.Find("info display"));
+		Assert.Equal("60 fps\n", GUI.shown);
 		Assert.Equal(2, Object.FindObjectsOfType<TextMeshPro>().Count(t => t.text == "@" && t.fontSize == 96));
 		Assert.Equal(2, Object.FindObjectsOfType<TextMesh>().Count(t => t.text == "@"));
 		Assert.DoesNotContain("Exception", log.ToString());

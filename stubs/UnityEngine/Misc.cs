@@ -181,7 +181,9 @@ public class GUIStyle
 
 public class GUI
 {
-	public static void Label(Rect position, string text, GUIStyle style) { }
+	// the screen: keeps the last label drawn
+	public static string shown;
+	public static void Label(Rect position, string text, GUIStyle style) { shown = text; }
 }
 
 public class Collider2D : Behaviour
