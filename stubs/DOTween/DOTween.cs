@@ -24,7 +24,6 @@ namespace DG.Tweening
 		internal Action<float> apply;
 
 		public void Kill() { dead = true; }
-		public bool IsActive() { return !dead; }
 
 		internal void Step(float dt)
 		{

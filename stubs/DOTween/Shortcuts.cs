@@ -11,16 +11,6 @@ namespace DG.Tweening
 			return v;
 		}
 
-		public static Tweener DOMove(this Transform tr, Vector3 endValue, float duration)
-		{
-			return DOTween.Make(tr, () => tr.position, v => tr.position = v, endValue, duration);
-		}
-
-		public static Tweener DOLocalMove(this Transform tr, Vector3 endValue, float duration)
-		{
-			return DOTween.Make(tr, () => tr.localPosition, v => tr.localPosition = v, endValue, duration);
-		}
-
 		public static Tweener DOMoveX(this Transform tr, float endValue, float duration)
 		{
 			return DOTween.Make(tr, () => tr.position.x, f => tr.position = With(tr.position, 0, f), endValue, duration);

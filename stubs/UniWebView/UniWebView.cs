@@ -51,14 +51,6 @@ public class UniWebView : MonoBehaviour
 		if (OnReceivedKeyCode != null) OnReceivedKeyCode(this, keyCode);
 	}
 
-	public void RequestClose()
-	{
-		if (OnWebViewShouldClose == null || OnWebViewShouldClose(this)) {
-			Hide();
-			Destroy(this);
-		}
-	}
-
 	public void Hide() { shown = false; }
 	public void ShowToolBar(bool animate) { toolBarShow = true; }
 	public void SetShowSpinnerWhenLoading(bool show) { showSpinnerWhenLoading = show; }

@@ -175,7 +175,6 @@ public static class Mathf
 	public static float Pow(float f, float p) => MathF.Pow(f, p);
 	public static float Abs(float f) => Math.Abs(f);
 	public static int Abs(int i) => Math.Abs(i);
-	public static float Sign(float f) => f >= 0 ? 1 : -1;
 	public static float Max(float a, float b) => a > b ? a : b;
 	public static int Max(int a, int b) => a > b ? a : b;
 	public static float Min(float a, float b) => a < b ? a : b;
@@ -186,7 +185,6 @@ public static class Mathf
 	public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
 	public static float Round(float f) => MathF.Round(f);
 	public static int RoundToInt(float f) => (int)MathF.Round(f);
-	public static int FloorToInt(float f) => (int)MathF.Floor(f);
 }
 
 public static class Random

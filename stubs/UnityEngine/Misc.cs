@@ -71,13 +71,10 @@ public static class PlayerPrefs
 {
 	static readonly Dictionary<string, object> prefs = new();
 	public static int GetInt(string key, int defaultValue = 0) => prefs.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
-	public static float GetFloat(string key, float defaultValue = 0) => prefs.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
 	public static string GetString(string key, string defaultValue = "") => prefs.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
 	public static void SetInt(string key, int value) => prefs[key] = value;
-	public static void SetFloat(string key, float value) => prefs[key] = value;
 	public static void SetString(string key, string value) => prefs[key] = value ?? "";
 	public static bool HasKey(string key) => prefs.ContainsKey(key);
-	public static void DeleteKey(string key) => prefs.Remove(key);
 	public static void DeleteAll() => prefs.Clear();
 	public static void Save() { }
 }
@@ -110,12 +107,9 @@ public class AudioSource : Behaviour
 	public AudioClip clip;
 	public bool loop, mute;
 	public float volume = 1;
-	bool playing;
-	float from;
-	public bool isPlaying => playing && clip != null && (loop || clip.length <= 0 || Time.unscaledTime - from < clip.length);
-	public void Play() { playing = clip != null; from = Time.unscaledTime; }
-	public void Stop() => playing = false;
-	public void Pause() => playing = false;
+	public bool isPlaying { get; private set; }
+	public void Play() => isPlaying = clip != null;
+	public void Stop() => isPlaying = false;
 	public void PlayOneShot(AudioClip clip, float volumeScale = 1) { }
 }
 
@@ -126,7 +120,6 @@ public class AudioListener : Behaviour
 
 public class Camera : Behaviour
 {
-	public float orthographicSize = 5;
 	public static Camera main => Engine.objects.Where(g => g.live).SelectMany(g => g.comps.OfType<Camera>()).FirstOrDefault(c => c.m_Enabled && !c.m_Dead);
 }
 
