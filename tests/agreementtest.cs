@@ -55,7 +55,7 @@ public class agreementtest : host {
 	}
 
 	// J37: offline → cached copy at the privacy or terms anchor, retried once on a failed load; top
-	// inset 20%; back key → title or agreement scene; close → last scene.
+	// inset 20%; back key → title or agreement scene; close → last scene; the user may close it.
 	[Fact]
 	public void legalpageopensandleaves() {
 		g.lastscene = "shop";
@@ -72,6 +72,12 @@ public class agreementtest : host {
 			else d.CloseWebView();
 			Assert.Equal(new[] { "agreement", "titlescreen", "shop" }[i], SceneManager.GetActiveScene().name);
 		}
+		DisplayWebView e = add<DisplayWebView>("legal");
+		Engine.Frame();
+		UniWebView v = e.GetComponent<UniWebView>();
+		v.RequestClose();
+		Engine.Frame();
+		Assert.True(v == null);
 	}
 
 	// J38: a bad file → audio on and written; a change and quit save; a good file loads; clearFile resets.

@@ -51,6 +51,15 @@ public class UniWebView : MonoBehaviour
 		if (OnReceivedKeyCode != null) OnReceivedKeyCode(this, keyCode);
 	}
 
+	// the user closes the view: it goes if its owner agrees
+	public void RequestClose()
+	{
+		if (OnWebViewShouldClose == null || OnWebViewShouldClose(this)) {
+			Hide();
+			Destroy(this);
+		}
+	}
+
 	public void Hide() { shown = false; }
 	public void ShowToolBar(bool animate) { toolBarShow = true; }
 	public void SetShowSpinnerWhenLoading(bool show) { showSpinnerWhenLoading = show; }
