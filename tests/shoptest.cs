@@ -48,6 +48,23 @@ public class shoptest : host {
 		return GameObject.Find(name).GetComponent<TextMeshPro>().text;
 	}
 
+	// J6: the title cheat sets 8500 coins; five shop taps give 250000 (and flag the tabs) only with cheats on.
+	[Fact]
+	public void cheatsgivecoins() {
+		build();
+		Engine.Frame();
+		Assert.False(tabs[2].activeSelf);
+		add<UIstart>("title").cheat();
+		Assert.Equal(8500, g.coins);
+		for (int i = 0; i < 5; i++) shop.cheat();
+		g.usecheats = true;
+		for (int i = 0; i < 4; i++) shop.cheat();
+		Assert.Equal(8500, g.coins);
+		shop.cheat();
+		Assert.Equal(258500, g.coins);
+		Assert.True(tabs[2].activeSelf);
+	}
+
 	// J7: the shop opens on category 1 after 0.3 s, flags tabs with affordable items, shows the
 	// coins and scrolls to the last item on a first visit.
 	[Fact]

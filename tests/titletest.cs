@@ -1,6 +1,5 @@
 using System.IO;
 using Common;
-using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -96,29 +95,5 @@ public class titletest : host {
 		b = add<tk2dUIItem>("buttonshop");
 		add<UIshop>("shop").playagain();
 		Assert.Equal("startFalse titlescreenFalse startFalse ", seen);
-	}
-
-	// J6: the title cheat sets 8500 coins; five shop taps give 250000 (and flag the tabs) only with cheats on.
-	[Fact]
-	public void cheatsgivecoins() {
-		UIshop s = add<UIshop>("shop");
-		foreach (string n in new[] { "buttonbonus", "buttoncharacter", "buttonscenery" }) obj("exclamation", obj(n));
-		foreach (string n in new[] { "itembox (0)", "itembox (1)", "Content" }) obj(n);
-		add<TextMeshPro>("itemname");
-		add<TextMeshPro>("itemdescription");
-		s.scrollarea = add<tk2dUIScrollableArea>("scroll");
-		s.coindisplay = add<shopcoins>("coins");
-		s.hilite = obj("hilite");
-		Engine.Frame();
-		Assert.Null(fox.find("buttonscenery/exclamation"));
-		add<UIstart>("title").cheat();
-		Assert.Equal(8500, g.coins);
-		for (int i = 0; i < 5; i++) s.cheat();
-		g.usecheats = true;
-		for (int i = 0; i < 4; i++) s.cheat();
-		Assert.Equal(8500, g.coins);
-		s.cheat();
-		Assert.Equal(258500, g.coins);
-		Assert.NotNull(fox.find("buttonscenery/exclamation"));
 	}
 }
