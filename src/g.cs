@@ -62,7 +62,7 @@ public static class g {
 	public static List<string> housetype = new List<string> { "house1", "house2", "house3", "house4", "house5", "house6", "house7", "house8" };
 	public static List<string> planettype = new List<string> { "planet1", "planet2", "planet3" };
 	public static List<string> bgslicedeserthills = new List<string> { "deserthills1", "deserthills2" };
-	public static List<string> bgslicedesertland1 = new List<string> { "desertland1a", "desertland1b", "desertland1c" };
+	public static List<string> bgslicedesertland1 = new List<string> { "desertland1a", "desertland1b", "desertland1c", "desertland1d" };
 	public static List<string> bgslicedesertland2 = new List<string> { "desertland2a", "desertland2b" };
 	public static List<string> bgslicedesertland2item = new List<string> { "cactus1", "cactus2" };
 	public static List<string> bgslicedesertroad = new List<string> { "desertroad1", "desertroad2" };

@@ -4,9 +4,14 @@ using UnityEngine;
 public class gamecontrol : foxmovieclip {
 	public gamecontrol() {
 	}
+	// the scene's part that moves with the camera
+	public override void awaken() {
+		GameObject s = GameObject.Find("stats");
+		g.stats = s != null ? s.transform : null;
+	}
 	public void begin() {
 		g.got = g.jumpcount = g.endgame = 0;
-		g.enemycount = g.thingcount = g.wordcount = g.housecount = g.avoidcount = 0;
+		g.enemycount = g.thingcount = g.wordcount = g.avoidcount = 0;
 		g.linetotal = 0;
 		g.nextline = 5;
 		g.nextmovingenemy = 10;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 // The runner: runs right, jumps on a press, hits what it touches.
@@ -9,6 +10,8 @@ public class player : foxmovieclip {
 	public float rayradius = 0.5f;
 	public bool trampolining;
 	bool onground = true;
+	// what it overlaps now: hit once a touch
+	List<enemy> touching = new List<enemy>();
 
 	public player() {
 	}
@@ -41,11 +44,17 @@ public class player : foxmovieclip {
 		g.landingspot = x + xs * 2 * ys / grav;
 	}
 	void cekhit() {
+		touching.RemoveAll(e => e == null);
 		for (int i = g.en.Count - 1; i >= 0; i--) {
 			if (i >= g.en.Count) continue;
 			enemy e = g.en[i];
 			if (e == null || e.uda) continue;
-			if (Mathf.Abs(e.x - x) < e.wid / 2 + rayradius && y < e.y + Mathf.Max(e.hei, 0.5f) && y + 2 * rayradius > e.y) e.hit();
+			bool over = Mathf.Abs(e.x - x) < e.wid / 2 + rayradius && y < e.y + Mathf.Max(e.hei, 0.5f) && y + 2 * rayradius > e.y;
+			if (!over) touching.Remove(e);
+			else if (!touching.Contains(e)) {
+				touching.Add(e);
+				e.hit();
+			}
 		}
 	}
 	public void gameover() {

@@ -70,6 +70,7 @@ public class agreementtest : host {
 			Assert.Equal(2 * i + 2, Regex.Matches(log.ToString(), "WebView failed to load").Count);
 			if (i < 2) w.PressKey(4);
 			else d.CloseWebView();
+			Engine.Frame();
 			Assert.Equal(new[] { "agreement", "titlescreen", "shop" }[i], SceneManager.GetActiveScene().name);
 		}
 		DisplayWebView e = add<DisplayWebView>("legal");

@@ -64,14 +64,16 @@ public class languagetest : host {
 	}
 
 	// J18: three steps with animation, trail and texts; the third press removes the overlay, or
-	// goes to start from the "insscreen" scene.
+	// goes to start from the "insscreen" scene, whose buttons stay on.
 	[Fact]
 	public void instructionsshowthreesteps() {
 		fox.parseXMLfoxanimation("instruction1");
 		fox.parseXMLfoxanimation("instruction2");
 		prefab("trailinstruction").AddComponent<TrailRenderer>();
+		SceneManager.sceneLoaded += (s, m) => { if (s.name == "start") add<tk2dUIItem>("buttonstart"); };
 		foreach (string scene in new[] { "game", "insscreen" }) {
 			SceneManager.LoadScene(scene);
+			Engine.Frame();
 			tk2dUIItem home = add<tk2dUIItem>("home");
 			GameObject o = obj("overlay"), s = obj("ins", o);
 			s.SetActive(false);
@@ -86,6 +88,7 @@ public class languagetest : host {
 			u.title = add<DOTweenAnimation>("title", s);
 			u.bg = add<DOTweenAnimation>("bg", s);
 			u.button = add<DOTweenAnimation>("button", s);
+			u.title.autoPlay = u.bg.autoPlay = u.button.autoPlay = false;
 			u.title.endValueV3 = Vector3.up;
 			u.holdToRun = "holdtorun";
 			u.thingsToAvoid = "thingstoavoid";
@@ -112,6 +115,7 @@ public class languagetest : host {
 			Assert.Equal(scene == "game" ? "game" : "start", fox.currentscene());
 			Assert.Null(fox.find("overlay"));
 			Assert.Equal(scene == "game", home != null && home.enabled);
+			Assert.Equal(scene != "game", fox.find("buttonstart")?.GetComponent<tk2dUIItem>().enabled == true);
 		}
 		Assert.DoesNotContain("Exception", log.ToString());
 	}

@@ -3,11 +3,12 @@ using UnityEngine;
 using Xunit;
 
 public class pausetest : host {
-	// J19: pause only after the first jump and once; only its buttons stay on; quit and help pop; resume frees the game after 60 frames, a suspend meanwhile pauses anew.
+	// J19: pause only after the first jump and once, under the scene's stats; only its buttons stay on; the background drops in; quit and help pop; resume raises it and frees the game after 60 frames, a suspend meanwhile pauses anew.
 	[Fact]
 	public void pausefreezesandresumes() {
 		add<player>("player");
-		g.stats = obj("stats").transform;
+		obj("stats");
+		add<gamecontrol>("start");
 		tk2dUIItem jump = add<tk2dUIItem>("jump");
 		GameObject pb = obj("pausebutton");
 		pb.AddComponent<pausebutton>();
@@ -19,6 +20,7 @@ public class pausetest : host {
 		for (int i = 0; i < 4; i++) b[i] = add<tk2dUIItem>(new[] { "buttonsound", "buttonresume", "buttonquit", "buttonhelp" }[i], ps);
 		pausescreen s = ps.AddComponent<pausescreen>();
 		(s.buttonsound, s.buttonresume, s.buttonquit, s.buttonhelp, s.bg) = (b[0], b[1], b[2], b[3], add<DOTweenAnimation>("bg", ps));
+		s.bg.transform.localPosition = new Vector3(0, 5, 0);
 		pb.SendMessage("OnMouseDown");
 		Assert.Equal(0, g.stats.childCount);
 		g.jumpcount = 1;
@@ -30,6 +32,8 @@ public class pausetest : host {
 		Assert.Equal(1, g.stats.childCount);
 		Assert.Equal(1, g.paused);
 		Assert.False(jump.enabled);
+		Engine.Frames(60);
+		Assert.Equal(0, t.Find("bg").position.y, 3);
 		tk2dUIItem quit = t.Find("buttonquit").GetComponent<tk2dUIItem>();
 		quit.Click();
 		t.Find("buttonhelp").GetComponent<tk2dUIItem>().Click();
@@ -39,6 +43,7 @@ public class pausetest : host {
 		Assert.False(quit.enabled);
 		Engine.Frames(59);
 		Assert.False(quit);
+		Assert.InRange(t.Find("bg").position.y, 4, 5);
 		Assert.Equal(1, g.paused);
 		Engine.Broadcast("OnApplicationPause", true);
 		Engine.Frame();

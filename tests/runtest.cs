@@ -60,6 +60,7 @@ public class runtest : host {
 		car.AddComponent<BoxCollider2D>();
 		bonus5run t = add<bonus5run>("bonus5run");
 		t.gameObject.AddComponent<BoxCollider2D>();
+		t.gameObject.AddComponent<Rigidbody2D>();
 		g.playername = "bob";
 		foxmovieclip[] r = { add<bonus5rider1>("r"), add<bonus5rider2>("r"), add<bonus5rider3>("r") };
 		Engine.Frames(32);
@@ -134,7 +135,7 @@ public class runtest : host {
 		Assert.False(a);
 	}
 
-	// J25: the scooter stays away while the helper flies; else it waits, lunges when the player is near, brakes ahead of him, turns dizzy when hit (50 coins).
+	// J25: the scooter stays away while the helper flies; else it waits, lunges when the player is near, brakes ahead of him, turns dizzy when the running player touches it (50 coins, once a touch).
 	[Fact]
 	public void scooterchaser() {
 		player p = add<player>("player");
@@ -152,7 +153,8 @@ public class runtest : host {
 		Assert.True(m.xs > 0.15f);
 		Engine.Frames(60);
 		Assert.True(m.xs < 0.02f && m.x > p.x + 3);
-		m.hit();
+		p.state = 1;
+		p.x = m.x;
 		Engine.Frames(12);
 		Assert.Equal(50, g.got);
 		Assert.Equal(40, m.actgo.transform.eulerAngles.z, 0);

@@ -128,22 +128,25 @@ public class runtest2 : host {
 		Assert.Null(GameObject.Find("pencil1(Clone)"));
 	}
 
-	// J30: a touched big coin pays 3 × multiplier; big coins go only past their off-screen margin.
+	// J30: a big coin touched by the player pays 3 × multiplier, one touching a coin nothing; big coins go only past their off-screen margin.
 	[Fact]
 	public void bigcoinpaysandcoinsgooffscreen() {
 		g.multiplier = 2;
-		bigcoin c = add<bigcoin>("bigcoin");
+		bigcoin c = add<bigcoin>("bigcoin"), c2 = add<bigcoin>("bigcoin");
 		c.go.AddComponent<BoxCollider2D>();
+		c2.go.AddComponent<BoxCollider2D>();
+		c2.x = 0.5f;
 		bigcoin far = add<bigcoin>("bigcoin");
 		far.x = -3.2f;
 		bigcoins s = add<bigcoins>("bigcoins"), s2 = add<bigcoins>("bigcoins");
 		s.x = -11;
 		s2.x = -12;
 		Engine.Frame();
-		add<BoxCollider2D>("p").transform.position = new Vector3(0.5f, 0, 0);
+		Assert.Equal(0, g.got);
+		add<Rigidbody2D>("p").gameObject.AddComponent<BoxCollider2D>().transform.position = new Vector3(0.5f, 0, 0);
 		Engine.Frames(2);
-		Assert.Equal(6, g.got);
-		Assert.True(c == null && far != null);
+		Assert.Equal(12, g.got);
+		Assert.True(c == null && c2 == null && far != null);
 		Engine.Frames(60);
 		Assert.True(far == null && s != null && s2 == null);
 	}

@@ -5,10 +5,10 @@ using UnityEngine;
 using Xunit;
 
 public class scenerytest : host {
-	// J31: a strip makes its right neighbour once, with the next picture; shows or drops its item; dies off-screen.
+	// J31: a strip makes its right neighbour once, with the next picture; shows or drops its item (the desert's sign); dies off-screen.
 	[Fact]
 	public void stripschaincycleanddieoffscreen() {
-		pics("street1", "street2", "desertland2a", "desertland2b", "cactus1", "cactus2");
+		pics("street1", "street2", "desertland2a", "desertland2b", "cactus1", "cactus2", "speedsign");
 		prefab("street").AddComponent<tk2dSprite>().gameObject.AddComponent<bgslicestreet>();
 		GameObject d = prefab("desertland2");
 		d.AddComponent<tk2dSprite>().gameObject.AddComponent<bgslicedesertland2>();
@@ -29,16 +29,28 @@ public class scenerytest : host {
 		g.camxmin = 4;
 		Engine.Frames(40);
 		Assert.Single(Object.FindObjectsOfType<bgslicestreet>());
+		GameObject l = prefab("desertland1");
+		l.AddComponent<tk2dSprite>().gameObject.AddComponent<bgslicedesertland1>();
+		obj("item", l).AddComponent<tk2dSprite>();
+		for (int i = 0; i < 60; i++) {
+			g.bgslicedesertland1index = 2;
+			fox.make("desertland1", 9, 0);
+			Engine.Frame();
+		}
+		Assert.Contains(Object.FindObjectsOfType<tk2dSprite>(), t => t.spritename == "speedsign");
 	}
 
-	// J32: houses chain, the first seven pictures in order, none more when re-enabled; a planet makes the next and goes.
+	// J32: houses chain, the first seven pictures in order with a Play between, none more when re-enabled; a planet makes the next and goes.
 	[Fact]
 	public void housesandplanetschain() {
 		pics(g.housetype.Concat(g.planettype).ToArray());
 		prefab("house").AddComponent<tk2dSprite>().gameObject.AddComponent<house>();
 		prefab("planet").AddComponent<tk2dSprite>().gameObject.AddComponent<planet>();
-		g.camxmax = 20;
+		g.camxmax = 5;
 		GameObject h = fox.make("house", 0, 0);
+		Engine.Frames(5);
+		add<gamecontrol>("start").begin();
+		g.camxmax = 20;
 		Engine.Frames(15);
 		h.SetActive(false);
 		h.SetActive(true);

@@ -90,10 +90,13 @@ public class titletest : host {
 		g.skipTitle = true;
 		add<UIstart>("title").home();
 		Assert.False(g.skipTitle);
+		Engine.Frame();
 		b = add<tk2dUIItem>("buttonshop");
 		add<UIshop>("shop").home();
+		Engine.Frame();
 		b = add<tk2dUIItem>("buttonshop");
 		add<UIshop>("shop").playagain();
+		Engine.Frame();
 		Assert.Equal("startFalse titlescreenFalse startFalse ", seen);
 	}
 }

@@ -11,6 +11,7 @@ namespace DG.Tweening
 		public Vector3 endValueV3;
 		public float duration = 1;
 		public Ease easeType = Ease.OutQuad;
+		public bool autoPlay = true;
 		Vector3? first;
 		Tween tween;
 
@@ -37,6 +38,11 @@ namespace DG.Tweening
 			}
 			if (tween != null) tween.Kill();
 			tween = DOTween.Make(tr, Get(), set, to, duration).SetEase(easeType);
+		}
+
+		void Start()
+		{
+			if (autoPlay) DOPlay();
 		}
 
 		public void DOPlay()

@@ -30,6 +30,7 @@ public static class Engine
 		utime += Time.unscaledDeltaTime;
 		Time.frameCount++;
 		Input.Tick();
+		SceneManager.Load();
 		Sweep(); // what the host destroyed between frames goes at the end of the frame it acted in
 		for (bool more = true; more;)
 		{
@@ -260,6 +261,7 @@ public static class Engine
 			for (int j = i + 1; j < cs.Length; j++)
 			{
 				if (ReferenceEquals(cs[i].m_GameObject, cs[j].m_GameObject) || !Overlap(bs[i], bs[j])) continue;
+				if (cs[i].GetComponent<Rigidbody2D>() == null && cs[j].GetComponent<Rigidbody2D>() == null) continue;
 				now.Add((cs[i], cs[j]));
 				if (!touching.Contains((cs[i], cs[j])) && !touching.Contains((cs[j], cs[i]))) begun.Add((cs[i], cs[j]));
 			}

@@ -195,6 +195,9 @@ public class Collider2D : Behaviour
 
 public class BoxCollider2D : Collider2D { }
 
+// a trigger message needs a body on one of the two objects
+public class Rigidbody2D : Component { }
+
 public struct RaycastHit2D
 {
 	public Collider2D collider;

@@ -12,14 +12,18 @@ public struct Scene
 
 public static class SceneManager
 {
-	static string active = "";
+	static string active = "", pending;
 	public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
 	public static Scene GetActiveScene() => new Scene { name = active };
-	public static void LoadScene(string sceneName)
+	// as in the engine, the load completes at the start of the next frame
+	public static void LoadScene(string sceneName) { pending = sceneName; }
+	internal static void Load()
 	{
+		if (pending == null) return;
 		Engine.LoadScene();
-		active = sceneName;
+		active = pending;
+		pending = null;
 		sceneLoaded?.Invoke(GetActiveScene(), LoadSceneMode.Single);
 	}
-	internal static void Clear() { active = ""; sceneLoaded = null; }
+	internal static void Clear() { active = ""; pending = null; sceneLoaded = null; }
 }
