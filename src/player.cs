@@ -3,7 +3,7 @@ using UnityEngine;
 
 // The runner: runs right, jumps on a press, hits what it touches.
 public class player : foxmovieclip {
-	// 0 waiting, 1 running, 99 game over
+	// 0 waiting, 1 running, 80 dying, 99 game over
 	public int state;
 	public float xs, ys;
 	public float speed = 0.08f, jumpspeed = 0.22f, grav = 0.011f;
@@ -49,13 +49,23 @@ public class player : foxmovieclip {
 			if (i >= g.en.Count) continue;
 			enemy e = g.en[i];
 			if (e == null || e.uda) continue;
-			bool over = Mathf.Abs(e.x - x) < e.wid / 2 + rayradius && y < e.y + Mathf.Max(e.hei, 0.5f) && y + 2 * rayradius > e.y;
-			if (!over) touching.Remove(e);
+			if (!over(e)) touching.Remove(e);
 			else if (!touching.Contains(e)) {
 				touching.Add(e);
 				e.hit();
 			}
 		}
+		// a flyer kills the runner; the respawn offer comes
+		foreach (flyingenemy f in g.enfly) {
+			if (f == null || !over(f)) continue;
+			state = 80;
+			xs = ys = 0;
+			fox.make("adreward");
+			break;
+		}
+	}
+	bool over(enemy e) {
+		return Mathf.Abs(e.x - x) < e.wid / 2 + rayradius && y < e.y + Mathf.Max(e.hei, 0.5f) && y + 2 * rayradius > e.y;
 	}
 	public void gameover() {
 		if (state == 99) return;

@@ -55,17 +55,26 @@ public class pausetest : host {
 		Assert.Equal(1, g.stats.childCount);
 	}
 
-	// J20: a watched ad respawns the dying player after 0.5 s, other buttons off meanwhile; with no ad the game ends and the run's coins are banked.
+	// J20: a flyer touching the running player kills it (no pause then) and makes the offer: a watched ad respawns it after 0.5 s, other buttons off meanwhile; with no ad the game ends and the run's coins are banked.
 	[Fact]
-	public void adrespawnsorends() {
+	public void flyerkillsandadrespawnsorends() {
 		player p = add<player>("player");
 		tk2dUIItem b = add<tk2dUIItem>("home");
-		p.state = 80;
-		g.got = 7;
-		g.coins = 100;
+		GameObject ad = prefab("adreward");
+		ad.AddComponent<adreward>().bg = obj("bg", ad);
+		prefab("pausescreen");
+		(g.got, g.coins, g.jumpcount) = (7, 100, 1);
 		AdMob.isReady = true;
-		add<adreward>("adreward").bg = obj("bg");
+		p.respawn();
+		helicopter h = add<helicopter>("chopper");
+		h.y = p.y;
 		Engine.Frame();
+		p.x = h.x;
+		Engine.Frame();
+		Assert.Equal(80, p.state);
+		add<pausebutton>("pausebutton").SendMessage("OnMouseDown");
+		Engine.Frame();
+		Assert.Null(GameObject.Find("pausescreen(Clone)"));
 		Assert.False(b.enabled);
 		Assert.Null(GameObject.Find("bg"));
 		Engine.Frames(25);
@@ -73,10 +82,12 @@ public class pausetest : host {
 		Engine.Frames(10);
 		Assert.Equal(1, p.state);
 		Assert.True(b.enabled);
-		Assert.Null(GameObject.Find("adreward"));
+		Assert.Null(GameObject.Find("adreward(Clone)"));
 		AdMob.isReady = false;
-		add<adreward>("adreward");
+		add<helicopter>("chopper").y = p.y;
 		Engine.Frame();
+		p.x = g.enfly[0].x;
+		Engine.Frames(2);
 		Assert.Equal(99, p.state);
 		Assert.Equal(1, g.endgame);
 		Assert.Equal(107, PlayerPrefs.GetInt("coins"));
