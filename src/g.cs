@@ -37,6 +37,12 @@ public static class g {
 	public static int tinaroarframes = 40;
 	public static int boberttime = 600;
 
+	// what the run makes: people, bonuses and flyers on the ground; the thing of each background above 10, from 11 on
+	public static List<string> persontype = new List<string> { "en9", "en11", "en29", "en31", "en35", "en36", "en37", "en58", "en59" };
+	public static List<string> bonustype = new List<string> { "bonus1", "bonus2", "bonus3", "bonus4", "bonus5", "bonus6", "bonus7", "bonus8", "bonus9" };
+	public static List<string> flyertype = new List<string> { "helicopter", "witch" };
+	public static List<string> bgthingtype = new List<string> { "pencil2", "alphabet", "movinginvader" };
+
 	// word game
 	public static string theword = "";
 	public static List<string> theletters = new List<string>();

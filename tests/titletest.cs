@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using Common;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -32,6 +33,41 @@ public class titletest : host {
 		Assert.Null(fox.find("buttonshop"));
 		Assert.Equal(1, p.state);
 		Assert.True(p.x > 0);
+	}
+
+	static void until(System.Func<bool> done) {
+		int i = 0;
+		for (; i < 400 && !done(); i++) Engine.Frame();
+		Assert.True(i < 400);
+	}
+
+	// J2: the run makes a person at g.nextperson, a bonus once g.nextbonus is passed, a flyer with
+	// the person at g.nextline, the scooter at g.nextmovingenemy; pencils above background 10.
+	[Fact]
+	public void runmakespeopleandthings() {
+		foreach (string n in g.persontype.Concat(g.bonustype)) prefab(n).AddComponent<movingenemy>();
+		foreach (string n in g.flyertype) prefab(n).AddComponent<helicopter>();
+		prefab("movinglarry").AddComponent<movinglarry>();
+		prefab("pencil2").AddComponent<pencil2>();
+		add<followplayer>("cam");
+		add<player>("player");
+		gamecontrol c = add<gamecontrol>("start");
+		c.begin();
+		until(() => g.en.Count == 1 && g.en[0].xmax > 0);
+		Assert.Contains(g.en[0].nama, g.persontype);
+		Assert.Equal(6, g.en[0].xmin);
+		g.nextbonus = 0;
+		until(() => g.en.Exists(e => e.nama.StartsWith("bonus")));
+		Assert.Equal(1, g.linetotal);
+		Assert.True(g.nextbonus > g.bonusspacing);
+		g.nextline = 2;
+		until(() => g.enfly.Count == 1);
+		Assert.Equal(2, g.linetotal);
+		g.nextmovingenemy = g.enemycount;
+		until(() => g.en.Exists(e => e is movinglarry));
+		g.chosenbackground = 11;
+		c.begin();
+		until(() => Object.FindObjectOfType<pencil2>() != null);
 	}
 
 	// J3: shop sends the title away and shows the shop and stats popups.
