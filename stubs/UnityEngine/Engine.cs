@@ -255,13 +255,14 @@ public static class Engine
 	{
 		var cs = Colliders().ToArray();
 		var bs = cs.Select(c => c.bounds).ToArray();
+		var body = cs.Select(c => c.GetComponent<Rigidbody2D>() != null).ToArray();
 		var now = new HashSet<(Collider2D, Collider2D)>();
 		var begun = new List<(Collider2D, Collider2D)>();
 		for (int i = 0; i < cs.Length; i++)
 			for (int j = i + 1; j < cs.Length; j++)
 			{
 				if (ReferenceEquals(cs[i].m_GameObject, cs[j].m_GameObject) || !Overlap(bs[i], bs[j])) continue;
-				if (cs[i].GetComponent<Rigidbody2D>() == null && cs[j].GetComponent<Rigidbody2D>() == null) continue;
+				if (!body[i] && !body[j]) continue;
 				now.Add((cs[i], cs[j]));
 				if (!touching.Contains((cs[i], cs[j])) && !touching.Contains((cs[j], cs[i]))) begun.Add((cs[i], cs[j]));
 			}
