@@ -122,7 +122,7 @@ public class DisplayWebView : MonoBehaviour
             if (!this.firstFailure)
             {
                 this.firstFailure = true;
-                _webView.url = "file:///android_asset/priv_tou_cached.html";
+                _webView.url = "file:///android_asset/priv_tou_cached.html" + _webView.url.Substring(_webView.url.IndexOf('#'));
                 _webView.Load();
             }
         }

@@ -25,6 +25,7 @@ public class UIinstructions : foxmovieclip {
     private foxanimation mc;
     private GameObject insgo;
     private foxanimation[] allfoxanim;
+    private Coroutine animating;
 
     private int state = 1; //1 overview, 2 how to play, 3 things to avoid
 
@@ -46,7 +47,7 @@ public class UIinstructions : foxmovieclip {
         mc = fox.getfoxani(insgo);
 
         StartCoroutine(addtrail());
-        StartCoroutine(animate());
+        animating = StartCoroutine(animate());
     }
 
     /// <summary>
@@ -119,7 +120,7 @@ public class UIinstructions : foxmovieclip {
 
             Destroy(energybar);
             Destroy(mc.gameObject);
-            StopCoroutine(animate());
+            StopCoroutine(animating);
         } else if (state == 3) {
             // As a standalone scene it moves on to start; as an overlay it restores buttons and
             // removes its own parent.

@@ -96,9 +96,9 @@ public class UIshop : foxmovieclip {
         bool b3 = false;
         int category = 1;
         int count = g.itemcategorycount[category];
-        // Walks every item, moving to the next category after its count; e.g. counts 4,5,6 put
-        // items 0-3 in category 1 and 4-8 in category 2.
-        for (int i = 0; i < g.itemprice.Count; i++) {
+        // Walks every item after category 0's, moving to the next category after its count; e.g.
+        // counts 0,4,5,6 put items 0-3 in category 1 and 4-8 in category 2.
+        for (int i = g.itemcategorycount[0]; i < g.itemprice.Count; i++) {
             if (g.itempaid[i] == 0) {
                 if (g.coins >= g.itemprice[i]) {
                     if (category == 1) b1 = true;
@@ -195,7 +195,7 @@ public class UIshop : foxmovieclip {
 
         if (g.mousepress == 0 && udatouch) {
             // Snaps to the selected box when the cooldown is about to end after release.
-            if (nopress == 1 && centerbox != g.selecteditem) centeritembox(g.selecteditem - startindex);
+            if (nopress == 1 && centerbox != g.selecteditem - startindex) centeritembox(g.selecteditem - startindex);
         }
         if (g.mousepress > 0 && !udatouch) {
             udatouch = true;

@@ -333,6 +333,8 @@ public class  bonus4fly:foxmovieclip
 
 		// Clears the shared target so no stale enemy stays marked once the helper is gone.
 		g.targeted=null;
+		DOTween.Kill("bobxspace");
+		DOTween.Kill("bobyspace");
 		base.removed();
 	}
 }

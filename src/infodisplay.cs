@@ -7,7 +7,7 @@ using Fox;
 public class infodisplay : MonoBehaviour
 {
 	float deltaTime = 0.0f;
-	public Color textcolor;
+	public Color textcolor = Color.black;
 
 	/// <summary>
 	/// Screen size is captured once at construction, so the label layout ignores later resizes.
@@ -31,7 +31,7 @@ public class infodisplay : MonoBehaviour
 		Rect rect = new Rect(w * pad/100, h * y/100, w, h);
 		style.alignment = TextAnchor.UpperLeft;
 		style.fontSize = h * 5 / 100;
-		style.normal.textColor = Color.black;
+		style.normal.textColor = textcolor;
 		style.fontStyle = FontStyle.Bold;
 		float msec = deltaTime * 1000.0f;
 		float fps = 1.0f / deltaTime;

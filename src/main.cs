@@ -31,10 +31,9 @@ public class main : MonoBehaviour {
 		if (Application.platform == RuntimePlatform.WebGLPlayer || runAsWEBGL) {
 			g.WebGL = true;
 		}
-		// Screens taller than 6 inches are treated as tablets. dpi can report 0 on some platforms,
-		// giving infinity here.
+		// Screens taller than 6 inches are treated as tablets; a dpi of 0 (unknown) stays a phone.
 		float screenInches = Screen.height / Screen.dpi;
-		if (screenInches > 6) {
+		if (screenInches > 6 && Screen.dpi > 0) {
 			g.isphone = false;
 		}
 		g.usepreloader = UsePreloader;
@@ -122,8 +121,8 @@ public class main : MonoBehaviour {
 		foreach (tk2dSpriteAnimation file in animationfiles) {
 			foreach (tk2dSpriteAnimationClip clip in file.clips) {
 				if (clip.name.Length > 0) {
-					// Dictionary.Add throws on a duplicate clip name across animation files.
-					g.foxclips.Add (clip.name, file);
+					// A clip name found in a later animation file takes the place of the earlier one.
+					g.foxclips[clip.name] = file;
 					allclip = allclip + clip.name + ", ";
 					yield return null;
 				}

@@ -45,7 +45,7 @@ public class movinginvader : enemy {
 			if (xs < 0 && x < g.camxmin) {
 				x = leader == null ? g.camxmin : fox.x(leader) - 1;
 				xs = xs1;
-				y += 0.6f;
+				y -= 0.6f;
 			}
 		}
 	}

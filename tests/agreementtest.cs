@@ -91,7 +91,9 @@ public class agreementtest : host {
 		c.SetIsAudioEnabled(false);
 		Assert.Equal(0, AudioListener.volume);
 		Assert.Contains("false", File.ReadAllText(f));
+		AudioListener.volume = 1;
 		Assert.False(add<PlayerPreferenceController>("prefs2").playerData.isAudioEnabled);
+		Assert.Equal(0, AudioListener.volume);
 		GameObject o = obj("prefs3");
 		o.SetActive(false);
 		c = o.AddComponent<PlayerPreferenceController>();

@@ -3,7 +3,7 @@ using Xunit;
 
 public class boottest : host {
 	// J1: main sets g from its fields, registers pictures (first atlas wins), sounds (a missing one
-	// is skipped), animations, and opens LoadOtherScene over SceneToLoad.
+	// is skipped), animations (a later file's clip wins), and opens LoadOtherScene over SceneToLoad.
 	[Fact]
 	public void bootregistersassetsandopensthefirstscene() {
 		GameObject go = new GameObject("main");
@@ -14,6 +14,8 @@ public class boottest : host {
 		m.LoadOtherScene = "language";
 		go.SetActive(true);
 		g.sfxnames.Add("zmissing");
+		tk2dSpriteAnimation lib = Resources.Add("animations/anim2", new GameObject("anim2")).AddComponent<tk2dSpriteAnimation>();
+		lib.clips = new[] { new tk2dSpriteAnimationClip { name = "bonus3" } };
 
 		Assert.Equal("language", boot.run(m));
 		Assert.True(g.mute);
@@ -25,5 +27,6 @@ public class boottest : host {
 		Assert.True(g.foxsfx.ContainsKey("zbuy"));
 		Assert.False(g.foxsfx.ContainsKey("zmissing"));
 		Assert.Equal(2, g.foxani.Count);
+		Assert.Same(lib, g.foxclips["bonus3"]);
 	}
 }

@@ -20,6 +20,10 @@ public class runtest2 : host {
 		Engine.Frames(3);
 		Assert.Equal(-0.05f, v[0].xs);
 		Assert.Equal(-0.6f, v[0].y, 3);
+		v[1].xs = -0.05f;
+		v[1].x = g.camxmin;
+		Engine.Frame();
+		Assert.Equal(-0.6f, v[1].y, 3);
 		v[0].hit();
 		Assert.Equal(40, g.got);
 		Assert.Equal(0, g.achievements[9]);

@@ -116,6 +116,8 @@ namespace Common
                 Save();
             }
 
+            AudioListener.volume = playerData.isAudioEnabled ? 1.0f : 0.0f;
+
             Debug.LogFormat ("{0} load complete", dataFile);
             Debug.LogFormat ("playerData.isAudioEnabled = {0}", playerData.isAudioEnabled);
         }
