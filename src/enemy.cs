@@ -8,8 +8,6 @@ public class enemy : foxmovieclip {
 	float _flip = 1;
 	bool udacar;
 
-	public enemy() {
-	}
 	public float hwid { get { return wid / 2; } }
 	// facing: 1 or -1, mirrors the object
 	public float flipX {

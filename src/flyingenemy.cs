@@ -1,6 +1,4 @@
 using UnityEngine;
 
 public class flyingenemy : enemy {
-	public flyingenemy() {
-	}
 }

@@ -10,8 +10,6 @@ public class foxmovieclip : MonoBehaviour {
 	string _act;
 	GameObject _actgo;
 
-	public foxmovieclip() {
-	}
 	void Awake() {
 		if (sprite == null) sprite = GetComponent<tk2dSprite>();
 		awaken();

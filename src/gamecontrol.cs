@@ -2,8 +2,6 @@ using UnityEngine;
 
 // On the start scene's "start" object: begin() starts the run, loop() makes its people and things.
 public class gamecontrol : foxmovieclip {
-	public gamecontrol() {
-	}
 	// the scene's part that moves with the camera
 	public override void awaken() {
 		GameObject s = GameObject.Find("stats");

@@ -13,9 +13,6 @@ public class helicopter : flyingenemy {
 	private bool ischopper;
 	private music sfx;
 
-	public helicopter() {
-	}
-
 	public override void started() {
 		g.enfly.Add(this);
 		sortinglayer = "m2";

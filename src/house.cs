@@ -12,8 +12,6 @@ public class house : foxmovieclip {
 	tk2dSprite transparent;
 	bool uda;
 
-	public house() {
-	}
 	void OnEnable() {
 		StartCoroutine (cekout ());
 	}

@@ -15,8 +15,6 @@ public class infodisplay : MonoBehaviour
 	int w = Screen.width;
 	int h = Screen.height;
 
-	public infodisplay () {
-	}
 	void Update () {
 		// Exponential smoothing: each frame moves the average 10% toward the latest frame time.
 		deltaTime += (Time.deltaTime - deltaTime) * 0.1f;

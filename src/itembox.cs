@@ -23,8 +23,6 @@ public class itembox : foxmovieclip {
 
 	UIshop UI;
 
-	public itembox() {
-	}
 	public override void awaken() {
 		pic = tr.Find ("pic").GetComponent<tk2dSprite> ();
 		txt = tr.Find ("buttonprice/text").GetComponent<TMPro.TextMeshPro> ();

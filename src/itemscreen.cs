@@ -19,8 +19,6 @@ public class itemscreen : foxmovieclip {
 	public GameObject buttonno;
 	public GameObject buttonback; 
 
-	public itemscreen() {
-	}
 	public override void started () {
 		idx = g.selecteditem;
 		// Disables all buttons while the popup is open.

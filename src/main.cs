@@ -22,8 +22,6 @@ public class main : MonoBehaviour {
 	public enum scene { Start, Titlescreen, Agreement, Endscreen, Shop, Language };
 	public enum orientation { Portrait, Landscape };
 
-	public main() {
-	}
 	void Awake () {
 		fox.clearconsole ();
 		g.isphone = true;

@@ -6,8 +6,6 @@ public class movingbg : foxmovieclip {
 	float ynow;
 	float ypos;
 
-	public movingbg() {
-	}
 	public override void started () {
 		y = 0;
 		ypos = y;

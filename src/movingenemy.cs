@@ -11,9 +11,6 @@ using Fox;
 public class movingenemy : enemy {
 	int state;
 
-	public movingenemy() {
-	}
-
 	public override void started () {
 		StartCoroutine (begin ());
 	}

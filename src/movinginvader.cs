@@ -13,9 +13,6 @@ public class movinginvader : enemy {
 	float xs2;
 	public GameObject leader;
 
-	public movinginvader() {
-	}
-
 	public override void started () {
 		StartCoroutine (begin ());
 	}

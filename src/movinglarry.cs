@@ -14,9 +14,6 @@ public class movinglarry : enemy {
 	float maxspeed;
 	float range;
 
-	public movinglarry() {
-	}
-
 	public override void started () {
 		StartCoroutine (begin ());
 	}

@@ -8,8 +8,6 @@ public class patternrow : foxmovieclip {
 	float xs;
 	float ys;
 
-	public patternrow() {
-	}
 	public override void started () {
 		xs = -0.005f;
 		ys = -0.005f;

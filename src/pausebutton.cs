@@ -3,8 +3,6 @@ using Fox;
 
 public class pausebutton : foxmovieclip {
 
-	public pausebutton() {
-	}
 	void OnMouseDown() {
 		// Pausing is blocked until the first jump, and also during game end, player states 99 and
 		// 80, and trampolining.

@@ -13,8 +13,6 @@ public class player : foxmovieclip {
 	// what it overlaps now: hit once a touch
 	List<enemy> touching = new List<enemy>();
 
-	public player() {
-	}
 	public override void awaken() {
 		g.p = this;
 	}
