@@ -16,7 +16,7 @@ public class  alphabet:enemy
 
 	public override void started()
 	{
-		base.StartCoroutine(begin());
+		StartCoroutine(begin());
 	}
 
 	private IEnumerator begin()
@@ -86,7 +86,7 @@ public class  alphabet:enemy
 			{
 				fox.make("fxletter",x,y,null,"all",0);
 				y=Mathf.Max(y,g.ylandnormal+1.2f);
-				tr.DOScale((Vector2)new Vector2(2,2),1).SetEase(Ease.OutElastic).OnComplete(die);
+				tr.DOScale(new Vector2(2,2),1).SetEase(Ease.OutElastic).OnComplete(die);
 	
 			}
 			else

@@ -18,11 +18,11 @@ public class  bgslice:foxmovieclip
 		// Sky slices use screen-half-width bounds instead of camera bounds.
 		if (go.tag=="sky")
 		{
-			base.StartCoroutine(cekout2());
+			StartCoroutine(cekout2());
 		}
 		else
 		{
-			base.StartCoroutine(cekout1());
+			StartCoroutine(cekout1());
 		}
 
 	}
@@ -140,7 +140,7 @@ public class  bgslicedesertland1:bgslice
 
 		// With the index just advanced, 3 means the picture at index 2 was used; the sign then
 		// shows about 19% of the time, otherwise the item is destroyed.
-		if (!!tr.Find("item"))
+		if (tr.Find("item"))
 		{
 			if (g.bgslicedesertland1index==3 && fox.random(100)>80)
 			{
@@ -165,7 +165,7 @@ public class  bgslicedesertland2:bgslice
 		fox.setpic(go,g.bgslicedesertland2[g.bgslicedesertland2index]);
 		g.bgslicedesertland2index=(g.bgslicedesertland2index+1)%g.bgslicedesertland2.Count;
 
-		if (!!tr.Find("item"))
+		if (tr.Find("item"))
 		{
 			// An item shows about half the time.
 			if (fox.random(100)>50)
@@ -249,7 +249,7 @@ public class  bgsliceparkgrass1:bgslice
 		fox.setpic(go,g.bgsliceparkgrass1[g.bgsliceparkgrass1index]);
 		g.bgsliceparkgrass1index=(g.bgsliceparkgrass1index+1)%g.bgsliceparkgrass1.Count;
 
-		if (!!tr.Find("item"))
+		if (tr.Find("item"))
 		{
 			
 			if (fox.random(100)>50)

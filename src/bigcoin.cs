@@ -7,7 +7,7 @@ public class  bigcoin:foxmovieclip
 	public override void started()
 	{
 		
-		base.StartCoroutine(begin());
+		StartCoroutine(begin());
 
 	}
 

@@ -7,7 +7,7 @@ public class  bigcoins:foxmovieclip
 	public override void started()
 	{
 		
-		base.StartCoroutine(begin());
+		StartCoroutine(begin());
 
 	}
 

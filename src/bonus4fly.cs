@@ -57,7 +57,7 @@ public class  bonus4fly:foxmovieclip
 		fox.playsound("zbobert",1,0);
 		fox.playsound("zbonus4",1,0.2f);
 
-		base.StartCoroutine(drawlaser());
+		StartCoroutine(drawlaser());
 		
 
 	}

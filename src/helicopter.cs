@@ -16,7 +16,7 @@ public class helicopter : flyingenemy {
 	public override void started() {
 		g.enfly.Add(this);
 		sortinglayer = "m2";
-		nama = base.name.Replace("(Clone)", string.Empty);
+		nama = name.Replace("(Clone)", string.Empty);
 		act = nama;
 		StartCoroutine(begin());
 	}

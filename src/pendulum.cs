@@ -19,7 +19,7 @@ public class pendulum : foxmovieclip
     {
         offset = 0.0f;
         factor = 1f;
-        swing = autostart ? true : false;
+        swing = autostart;
         // A sine phase of plus or minus PI/2 starts the swing at a full end instead of the centre.
         if (startPos == startposition.Left) offset = Mathf.PI / 2;
         if (startPos == startposition.Right) offset = -Mathf.PI / 2;

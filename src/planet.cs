@@ -20,7 +20,7 @@ public class planet : foxmovieclip
         if (!uda)
         {
             xs = -0.003f;
-            fox.setpic(go, fox.getrandom<string>(g.planettype, "planettype"));
+            fox.setpic(go, fox.getrandom(g.planettype, "planettype"));
             // Waits one frame so the width reads the new sprite.
             yield return null;
             wid = fox.getwid(tr);
