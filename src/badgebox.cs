@@ -21,10 +21,9 @@ public class  badgebox:foxmovieclip
 	{
 		// The badge index comes from the digits in the object name, so "badge12(Clone)" gives 12;
 		// a name without digits makes int.Parse throw.
-		string temp1=name.Replace("(Clone)",string.Empty);
-		idx = int.Parse(Regex.Replace(temp1, "[^0-9]", string.Empty));
-		string idential=(g.achievements[idx]==0)?"a":"b";
-		fox.attachpic("badge"+idx.ToString()+idential,0,0,tr,"stats",400,0,0);
+		idx = int.Parse(Regex.Replace(name.Replace("(Clone)",string.Empty), "[^0-9]", string.Empty));
+		string suffix=(g.achievements[idx]==0)?"a":"b";
+		fox.attachpic("badge"+idx+suffix,0,0,tr,"stats",400,0,0);
 
 		sizebig=1.15f;
 		sizenormal=1.0f;

@@ -13,14 +13,13 @@ public class newbestscore : foxmovieclip {
 	int idx;
 
 	public newbestscore() {
-		List<Color> c = new List<Color> ();
-		c.Add (new Color (1f, 0.33f, 0.67f));
-		c.Add (new Color (1, 0.96f, 0));
-		c.Add (new Color (0, 1, 0.2f));
-		c.Add (new Color (0.2f, 0.84f, 1));
-		c.Add (new Color (0.9f, 0.6f, 0.94f));
-		c.Add (new Color (1, 0.4f, 0));
-		colors = c;
+		colors = new List<Color> ();
+		colors.Add (new Color (1f, 0.33f, 0.67f));
+		colors.Add (new Color (1, 0.96f, 0));
+		colors.Add (new Color (0, 1, 0.2f));
+		colors.Add (new Color (0.2f, 0.84f, 1));
+		colors.Add (new Color (0.9f, 0.6f, 0.94f));
+		colors.Add (new Color (1, 0.4f, 0));
 	}
 	public override void started () {
 		StartCoroutine (begin ());

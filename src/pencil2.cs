@@ -98,12 +98,12 @@ public class pencil2 : enemy
         if (!udahit)
         {
             udahit = true;
-            int num = 4;
-            commonclass.makecoins(g.p.gameObject, num * g.multiplier, 0.3f);
+            int bonus = 4;
+            commonclass.makecoins(g.p.gameObject, bonus * g.multiplier, 0.3f);
             // Coin popups alternate between two heights so consecutive hits don't overlap.
             float yy = g.pflip ? g.p.y + 0.35f : g.p.y + 1.15f;
             g.pflip = !g.pflip;
-            commonclass.popcoins(num * g.multiplier, g.p.x, yy);
+            commonclass.popcoins(bonus * g.multiplier, g.p.x, yy);
 
             // Short dip and return as hit feedback.
             tr.DOLocalMoveY(y-0.35f, 0.12f).SetLoops(2,LoopType.Yoyo).SetEase(Ease.InOutQuad);
