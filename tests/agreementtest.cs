@@ -9,7 +9,7 @@ using UnityEngine.UI;
 using Xunit;
 
 public class agreementtest : host {
-	// J35: not accepted → continue stays off until the toggle, which saves; accepted before → continue at once.
+	// not accepted → continue stays off until the toggle, which saves; accepted before → continue at once.
 	[Fact]
 	public void agreementisacceptedonce() {
 		AgreeementAccepted a = add<AgreeementAccepted>("check");
@@ -35,7 +35,7 @@ public class agreementtest : host {
 		Assert.Equal(1, PlayerPrefs.GetInt("AgreementAccepted"));
 	}
 
-	// J36: offline → bundled page; online → term URL, which stays for that anchor; one web view.
+	// offline → bundled page; online → term URL, which stays for that anchor; one web view.
 	[Fact]
 	public void agreementpageopensonlineoroffline() {
 		CNPopupAgreementManager m = add<CNPopupAgreementManager>("agreement");
@@ -54,7 +54,7 @@ public class agreementtest : host {
 		Assert.True(w.shown);
 	}
 
-	// J37: offline → cached copy at the privacy or terms anchor, retried once on a failed load; top
+	// offline → cached copy at the privacy or terms anchor, retried once on a failed load; top
 	// inset 20%; back key → title or agreement scene; close → last scene; the user may close it.
 	[Fact]
 	public void legalpageopensandleaves() {
@@ -81,7 +81,7 @@ public class agreementtest : host {
 		Assert.True(v == null);
 	}
 
-	// J38: a bad file → audio on and written; a change and quit save; a good file loads; clearFile resets.
+	// a bad file → audio on and written; a change and quit save; a good file loads; clearFile resets.
 	[Fact]
 	public void audiosettingissaved() {
 		string f = Application.persistentDataPath + "/PlayerPreferenceController.dat";

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 public class boottest : host {
-	// J1: main sets g from its fields, registers pictures (first atlas wins), sounds (a missing one
+	// main sets g from its fields, registers pictures (first atlas wins), sounds (a missing one
 	// is skipped), animations (a later file's clip wins), and opens LoadOtherScene over SceneToLoad.
 	[Fact]
 	public void bootregistersassetsandopensthefirstscene() {

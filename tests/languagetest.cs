@@ -8,7 +8,7 @@ using UnityEngine.UI;
 using Xunit;
 
 public class languagetest : host {
-	// J15: a tap changes the language at once, or through the dialog (cancel keeps it, a tap on the
+	// a tap changes the language at once, or through the dialog (cancel keeps it, a tap on the
 	// current one opens nothing, OK applies it); the current one is coloured; play tracks, rises, OnPlay.
 	[Fact]
 	public void languagemenuchangesthelanguage() {
@@ -50,7 +50,7 @@ public class languagetest : host {
 		Assert.DoesNotContain("Exception", log.ToString());
 	}
 
-	// J16: right-to-left languages mirror left/right anchors; centred ones stay.
+	// right-to-left languages mirror left/right anchors; centred ones stay.
 	[Fact]
 	public void aligntextmirrorsforarabic() {
 		foreach (var (lang, a, want) in new[] { ("Arabic", TextAnchor.LowerLeft, TextAnchor.LowerRight), ("Arabic", TextAnchor.MiddleCenter, TextAnchor.MiddleCenter), ("English", TextAnchor.UpperRight, TextAnchor.UpperLeft) }) {
@@ -63,7 +63,7 @@ public class languagetest : host {
 		}
 	}
 
-	// J18: three steps with animation, trail and texts; the third press removes the overlay, or
+	// three steps with animation, trail and texts; the third press removes the overlay, or
 	// goes to start from the "insscreen" scene, whose buttons stay on.
 	[Fact]
 	public void instructionsshowthreesteps() {

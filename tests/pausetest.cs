@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 public class pausetest : host {
-	// J19: pause only after the first jump and once, under the scene's stats; only its buttons stay on; the background drops in; quit and help pop; resume raises it and frees the game after 60 frames, a suspend meanwhile pauses anew.
+	// pause only after the first jump and once, under the scene's stats; only its buttons stay on; the background drops in; quit and help pop; resume raises it and frees the game after 60 frames, a suspend meanwhile pauses anew.
 	[Fact]
 	public void pausefreezesandresumes() {
 		add<player>("player");
@@ -55,7 +55,7 @@ public class pausetest : host {
 		Assert.Equal(1, g.stats.childCount);
 	}
 
-	// J20: a flyer touching the running player kills it (no pause then) and makes the offer: a watched ad respawns it after 0.5 s, other buttons off meanwhile; with no ad the game ends and the run's coins are banked.
+	// a flyer touching the running player kills it (no pause then) and makes the offer: a watched ad respawns it after 0.5 s, other buttons off meanwhile; with no ad the game ends and the run's coins are banked.
 	[Fact]
 	public void flyerkillsandadrespawnsorends() {
 		player p = add<player>("player");

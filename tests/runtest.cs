@@ -19,7 +19,7 @@ public class runtest : host {
 		return e;
 	}
 
-	// J21: speed, spacing and facing by name, bonuses beamed; hits: bonus1 lands, bonus5 turns into the dinosaur run, bonus8 calls the bus, bonus9 pays; a lost bonus pulls the next one closer; en29 stays away while bonus3 flies.
+	// speed, spacing and facing by name, bonuses beamed; hits: bonus1 lands, bonus5 turns into the dinosaur run, bonus8 calls the bus, bonus9 pays; a lost bonus pulls the next one closer; en29 stays away while bonus3 flies.
 	[Fact]
 	public void groundpeopleandbonuses() {
 		g.paused = 1;
@@ -49,7 +49,7 @@ public class runtest : host {
 		Assert.Equal(g.camxmax + 1, g.nextperson);
 	}
 
-	// J22: the dinosaur shakes the camera on its stomps, knocks a person it touches, ends early with nobody ahead; riders play the player's rider act.
+	// the dinosaur shakes the camera on its stomps, knocks a person it touches, ends early with nobody ahead; riders play the player's rider act.
 	[Fact]
 	public void dinosaurrun() {
 		Transform cam = add<followplayer>("cam").transform;
@@ -77,7 +77,7 @@ public class runtest : host {
 		Assert.Null(g.tina);
 	}
 
-	// J23: the bus drives, gets the player's roof animation after 35 frames and leaves after 135.
+	// the bus drives, gets the player's roof animation after 35 frames and leaves after 135.
 	[Fact]
 	public void schoolbus() {
 		g.foxclips["alanroof"] = g.foxclips["bonus3"];
@@ -93,7 +93,7 @@ public class runtest : host {
 		Assert.False(b);
 	}
 
-	// J24: the helper follows the player, marks the bonus 2-5 ahead with the red box and a laser, outstays its time until the player jumps, then leaves; alanflyaway drifts off and dies 10 behind.
+	// the helper follows the player, marks the bonus 2-5 ahead with the red box and a laser, outstays its time until the player jumps, then leaves; alanflyaway drifts off and dies 10 behind.
 	[Fact]
 	public void flyinghelper() {
 		player p = add<player>("player");
@@ -135,7 +135,7 @@ public class runtest : host {
 		Assert.False(a);
 	}
 
-	// J25: the scooter stays away while the helper flies; else it waits, lunges when the player is near, brakes ahead of him, turns dizzy when the running player touches it (50 coins, once a touch).
+	// the scooter stays away while the helper flies; else it waits, lunges when the player is near, brakes ahead of him, turns dizzy when the running player touches it (50 coins, once a touch).
 	[Fact]
 	public void scooterchaser() {
 		player p = add<player>("player");

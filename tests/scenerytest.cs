@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 public class scenerytest : host {
-	// J31: a strip makes its right neighbour once, with the next picture; shows or drops its item (the desert's sign); dies off-screen.
+	// a strip makes its right neighbour once, with the next picture; shows or drops its item (the desert's sign); dies off-screen.
 	[Fact]
 	public void stripschaincycleanddieoffscreen() {
 		pics("street1", "street2", "desertland2a", "desertland2b", "cactus1", "cactus2", "speedsign");
@@ -40,7 +40,7 @@ public class scenerytest : host {
 		Assert.Contains(Object.FindObjectsOfType<tk2dSprite>(), t => t.spritename == "speedsign");
 	}
 
-	// J32: houses chain, the first seven pictures in order with a Play between, none more when re-enabled; a planet makes the next and goes.
+	// houses chain, the first seven pictures in order with a Play between, none more when re-enabled; a planet makes the next and goes.
 	[Fact]
 	public void housesandplanetschain() {
 		pics(g.housetype.Concat(g.planettype).ToArray());
@@ -64,7 +64,7 @@ public class scenerytest : host {
 		Assert.InRange(Object.FindObjectOfType<planet>().x, 3.2f, 6.2f);
 	}
 
-	// J33: nine pattern rows, one more every 120 frames, dying below -3; parallax wraps the camera's y; the airplane goes.
+	// nine pattern rows, one more every 120 frames, dying below -3; parallax wraps the camera's y; the airplane goes.
 	[Fact]
 	public void patternparallaxandairplane() {
 		prefab("patternrow").AddComponent<patternrow>();
@@ -89,7 +89,7 @@ public class scenerytest : host {
 		Assert.True(a == null);
 	}
 
-	// J34: beam opens, grows, shrinks; pendulum slows, a punch restarts it; Spin; best score colours; fps label; Benchmark03.
+	// beam opens, grows, shrinks; pendulum slows, a punch restarts it; Spin; best score colours; fps label; Benchmark03.
 	[Fact]
 	public void smalleffects() {
 		pics("beam2");

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 public class settingstest : host {
-	// J13: settings drops in with only its buttons on and the cover hidden; credits and achievements
+	// settings drops in with only its buttons on and the cover hidden; credits and achievements
 	// open once each; language, rate (Play or Amazon), privacy, terms; close rises away, cover back.
 	[Fact]
 	public void settingsmenuworks() {
@@ -48,7 +48,7 @@ public class settingstest : host {
 		Assert.True(other.enabled);
 	}
 
-	// J14: a badge shows its a or b picture by g.achievements and grows while selected.
+	// a badge shows its a or b picture by g.achievements and grows while selected.
 	[Fact]
 	public void badgeshowsandgrows() {
 		g.achievements[3] = 1;
@@ -65,7 +65,7 @@ public class settingstest : host {
 		Assert.Equal(1.15f, not.transform.localScale.x, 3);
 	}
 
-	// J17: a popup drops in with only its close button on; close rises, dies, turns the buttons and
+	// a popup drops in with only its close button on; close rises, dies, turns the buttons and
 	// the cover back on; credits closed over settings leave the cover alone.
 	[Fact]
 	public void popupopensandcloses() {

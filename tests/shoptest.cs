@@ -48,7 +48,7 @@ public class shoptest : host {
 		return GameObject.Find(name).GetComponent<TextMeshPro>().text;
 	}
 
-	// J6: the title cheat sets 8500 coins; five shop taps give 250000 (and flag the tabs) only with cheats on.
+	// the title cheat sets 8500 coins; five shop taps give 250000 (and flag the tabs) only with cheats on.
 	[Fact]
 	public void cheatsgivecoins() {
 		build();
@@ -65,7 +65,7 @@ public class shoptest : host {
 		Assert.True(tabs[2].activeSelf);
 	}
 
-	// J7: the shop opens on category 1 after 0.3 s, flags tabs with affordable items, shows the
+	// the shop opens on category 1 after 0.3 s, flags tabs with affordable items, shows the
 	// coins and scrolls to the last item on a first visit.
 	[Fact]
 	public void shopopensoncategoryoneandshowsallitems() {
@@ -87,7 +87,7 @@ public class shoptest : host {
 		Assert.False(shop.hilite.activeSelf);
 	}
 
-	// J8: a tab shows its category's items under their own indices; the box dragged to the centre
+	// a tab shows its category's items under their own indices; the box dragged to the centre
 	// is selected with its translated name and description; the open tab again changes nothing.
 	[Fact]
 	public void categoryswitchselectsthecentreditem() {
@@ -112,7 +112,7 @@ public class shoptest : host {
 		Assert.Equal(6, g.selecteditem);
 	}
 
-	// J9: an affordable item is bought and saved (a tap in the cooldown is ignored), a too dear
+	// an affordable item is bought and saved (a tap in the cooldown is ignored), a too dear
 	// one pops the message, a character is equipped, the last item gives achievement 10.
 	[Fact]
 	public void buyingpaysandsaves() {
@@ -141,7 +141,7 @@ public class shoptest : host {
 		Assert.Equal(new[] { 1, 1, 1 }, new[] { g.achievements[4], g.achievements[10], PlayerPrefs.GetInt("achievement10") });
 	}
 
-	// J10: equipping an owned character moves the highlight under its box and resets the random
+	// equipping an owned character moves the highlight under its box and resets the random
 	// decks once; the equipped one again does not; backgrounds likewise.
 	[Fact]
 	public void equippingmovesthehighlight() {
@@ -169,7 +169,7 @@ public class shoptest : host {
 		Assert.Same(box(0).transform, shop.hilite.transform.parent);
 	}
 
-	// J11: a card shows its price, grey and without exclamation when too dear, jiggles and glows
+	// a card shows its price, grey and without exclamation when too dear, jiggles and glows
 	// when bought, and grows when selected.
 	[Fact]
 	public void itemcardfollowstheshop() {
@@ -197,7 +197,7 @@ public class shoptest : host {
 		Assert.Equal(new[] { 0.85f, 1.1f }, new[] { b0.localScale.x, b1.localScale.x });
 	}
 
-	// J12: the item screen shows the selected item, yes/no while unpaid and back once paid, holds
+	// the item screen shows the selected item, yes/no while unpaid and back once paid, holds
 	// the shop's buttons (a tap on a card does nothing) and clears the selection when it goes.
 	[Fact]
 	public void itemscreenshowstheselecteditem() {

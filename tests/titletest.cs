@@ -17,7 +17,7 @@ public class titletest : host {
 		return add<UIstart>("title");
 	}
 
-	// J2: play turns the buttons off, sends the title away one by one, and begin() starts the run.
+	// play turns the buttons off, sends the title away one by one, and begin() starts the run.
 	[Fact]
 	public void playstartstherun() {
 		UIstart u = title();
@@ -41,7 +41,7 @@ public class titletest : host {
 		Assert.True(i < 400);
 	}
 
-	// J2: the run makes a person at g.nextperson, a bonus once g.nextbonus is passed, a flyer with
+	// the run makes a person at g.nextperson, a bonus once g.nextbonus is passed, a flyer with
 	// the person at g.nextline, the scooter at g.nextmovingenemy; pencils above background 10.
 	[Fact]
 	public void runmakespeopleandthings() {
@@ -70,7 +70,7 @@ public class titletest : host {
 		until(() => Object.FindObjectOfType<pencil2>() != null);
 	}
 
-	// J3: shop sends the title away and shows the shop and stats popups.
+	// shop sends the title away and shows the shop and stats popups.
 	[Fact]
 	public void shopshowsitspopups() {
 		UIstart u = title();
@@ -84,7 +84,7 @@ public class titletest : host {
 		Assert.Null(fox.find("buttonsound"));
 	}
 
-	// J4: the title, settings and pause sound buttons flip g.mute, the picture, the volume, the file
+	// the title, settings and pause sound buttons flip g.mute, the picture, the volume, the file
 	// and the audio events; a settings tap during its drop is ignored.
 	[Fact]
 	public void soundbuttonsflipthemute() {
@@ -117,7 +117,7 @@ public class titletest : host {
 		Assert.Equal("off on off ", e.heard);
 	}
 
-	// J5: home on the title, home and play again in the shop turn the buttons off and load their scene.
+	// home on the title, home and play again in the shop turn the buttons off and load their scene.
 	[Fact]
 	public void homereloadsthescene() {
 		tk2dUIItem b = add<tk2dUIItem>("buttonshop");

@@ -3,8 +3,8 @@ using TMPro;
 using UnityEngine;
 using Xunit;
 
-public class runtest2 : host {
-	// J26: invaders sweep, step down; a hit pays 20, the last the stage bonus and achievement 9; gone at bgnow 10.
+public class thingstest : host {
+	// invaders sweep, step down; a hit pays 20, the last the stage bonus and achievement 9; gone at bgnow 10.
 	[Fact]
 	public void invaderssweepandpaythestagebonus() {
 		g.bgnow = 11;
@@ -38,7 +38,7 @@ public class runtest2 : host {
 		Assert.True(v[0] == null);
 	}
 
-	// J27: a chopper holds off-screen, eases in and leaves; a second flyer goes at once; three avoided give achievement 7.
+	// a chopper holds off-screen, eases in and leaves; a second flyer goes at once; three avoided give achievement 7.
 	[Fact]
 	public void threechoppersavoidedgiveachievement7() {
 		add<player>("p");
@@ -73,7 +73,7 @@ public class runtest2 : host {
 		return o.GetComponent<word>();
 	}
 
-	// J28: a letter pays 3 once; one of the word grows, is marked; the full word flashes in slow time, scores, hits all.
+	// a letter pays 3 once; one of the word grows, is marked; the full word flashes in slow time, scores, hits all.
 	[Fact]
 	public void fullwordslowstimeandhitseveryenemy() {
 		word w = makeword("AB");
@@ -104,7 +104,7 @@ public class runtest2 : host {
 		Assert.Equal(18, g.got);
 	}
 
-	// J29: a row 0.64 apart with partners, then singles that sway after 20 things; a hit pays 4 once; all leave at a stop.
+	// a row 0.64 apart with partners, then singles that sway after 20 things; a hit pays 4 once; all leave at a stop.
 	[Fact]
 	public void pencilsmakerowsandleavewhentherunstops() {
 		add<player>("p").xs = 0.08f;
@@ -132,7 +132,7 @@ public class runtest2 : host {
 		Assert.Null(GameObject.Find("pencil1(Clone)"));
 	}
 
-	// J30: a big coin touched by the player pays 3 × multiplier, one touching a coin nothing; big coins go only past their off-screen margin.
+	// a big coin touched by the player pays 3 × multiplier, one touching a coin nothing; big coins go only past their off-screen margin.
 	[Fact]
 	public void bigcoinpaysandcoinsgooffscreen() {
 		g.multiplier = 2;
